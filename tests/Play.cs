@@ -1,6 +1,7 @@
 // Test helpers: a new device, console capture, and the scene run through the example's commands.
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -13,6 +14,32 @@ public static class Play
 		string dir = Path.Combine (Path.GetTempPath (), "wordgame-tests", Guid.NewGuid ().ToString ("N"));
 		Environment.SetEnvironmentVariable ("PERSISTENT_DATA_PATH", dir);
 		return dir;
+	}
+
+	public static string Launch ()
+	{
+		return Printed (() => Scene.Build (2048, 1536));
+	}
+
+	// Runs the example's commands; what they printed.
+	public static string Run (params string[] commands)
+	{
+		return Printed (() => {
+			foreach (string command in commands)
+				Scene.Do (command);
+		});
+	}
+
+	// The names of the panels at the origin in a screen dump.
+	public static string[] AtOrigin (string screen)
+	{
+		string line = screen.Split ('\n').Last (l => l.StartsWith ("at the origin:"));
+		return line.Substring ("at the origin:".Length).Split (',').Select (n => n.Trim ()).Where (n => n.Length > 0).ToArray ();
+	}
+
+	public static T Get<T> ()
+	{
+		return Scene.Camera.GetComponent<T> ();
 	}
 
 	// What the action printed.
