@@ -30,6 +30,14 @@ public static class Play
 		});
 	}
 
+	// A new device's first game, started from the menu past the nickname, tips and tutorial.
+	public static void StartGame ()
+	{
+		NewDevice ();
+		Launch ();
+		Run ("click GameManager.mBtnNickLater", "click GameManager.mBtn", "click GameManager.mBtnKnown", "click GameManager.mBtnTouch");
+	}
+
 	// The names of the panels at the origin in a screen dump.
 	public static string[] AtOrigin (string screen)
 	{
