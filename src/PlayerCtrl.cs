@@ -132,6 +132,15 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 	}
 
+	/// <summary> A falling word that meets the player is checked, and the answer scored. </summary>
+	void OnTriggerEnter (Collider other) {
+		ShowWords word = other.GetComponent<ShowWords>();
+		if(word != null)
+		{
+			GM.AddScore(Camera.main.GetComponent<WordsManager>().checkTrueOrFalse(word.StrValue));
+		}
+	}
+
 	public void ComparePosition()
 	{
 		//后接下一个节点的移动

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -36,6 +37,30 @@ public static class Play
 		NewDevice ();
 		Launch ();
 		Run ("click GameManager.mBtnNickLater", "click GameManager.mBtn", "click GameManager.mBtnKnown", "click GameManager.mBtnTouch");
+	}
+
+	// Drags the player under the first falling word that wanted picks and with no other word below
+	// it in its lane, and holds it there until the word is gone; what was printed meanwhile.
+	public static string Catch (Func<ShowWords, bool> wanted, out ShowWords caught)
+	{
+		StringWriter printed = new StringWriter ();
+		for (int wait = 0; wait < 600; wait++) {
+			ShowWords[] falling = UnityEngine.Object.FindObjectsOfType<ShowWords> ();
+			caught = falling.FirstOrDefault (w => w.StrValue.Length > 0 && w.transform.position.y > -2 && wanted (w)
+				&& !falling.Any (o => o != w && Math.Abs (o.transform.position.x - w.transform.position.x) < 1
+					&& o.transform.position.y < w.transform.position.y && o.transform.position.y > -4.5f));
+			if (caught != null) {
+				Vector3 player = Camera.main.WorldToScreenPoint (Scene.Player.transform.position);
+				Vector3 target = Camera.main.WorldToScreenPoint (caught.transform.position);
+				printed.Write (Run ("press " + player.x + " " + player.y, "move " + target.x + " " + player.y));
+				for (int i = 0; i < 300 && UnityEngine.Object.FindObjectsOfType<ShowWords> ().Contains (caught); i++)
+					printed.Write (Run ("wait 0.03"));
+				printed.Write (Run ("release"));
+				return printed.ToString ();
+			}
+			printed.Write (Run ("wait 0.03"));
+		}
+		throw new Exception ("no such word fell");
 	}
 
 	// The names of the panels at the origin in a screen dump.
