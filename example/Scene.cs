@@ -78,8 +78,8 @@ public static class Scene
 		foreach (UIPanel p in new[] { game.mUIstart, game.mUINewYinDao, game.mUIBackIcon, game.mUICASIOlogo, game.mUI1shilogo })
 			p.alpha = 0;
 		TimeManager time = Camera.GetComponent<TimeManager> ();
-		time.mTimer = time.mResetTime = time.TimeLevelOne = 60;
-		time.TimeLevelTwo = time.TimeLevelThree = time.TimeLevelFourth = 45;
+		time.mTimer = time.mResetTime = time.TimeLevelOne = 150;
+		time.TimeLevelTwo = time.TimeLevelThree = time.TimeLevelFourth = 60;
 		GetRandomNumbers numbers = Camera.GetComponent<GetRandomNumbers> ();
 		numbers.WordsNum = 10;
 		numbers.MaxNum = 30;

@@ -518,7 +518,7 @@ public class GameManager : MonoBehaviour {
 
 
  /// <summary>
- /// Escape while playing or paused only clears the flags and sets level 1, which sends Update to
+ /// Escape while playing or paused (closing the pause panel) clears the flags and sets level 1, which sends Update to
  /// the menu branch; on the game-over screen or the menu it quits the app.
  /// </summary>
  public void EscBack()
@@ -550,6 +550,7 @@ public class GameManager : MonoBehaviour {
 		else if(GlobalManager.isPause){
 			if(Input.GetKeyDown(KeyCode.Escape))
 			{
+				PauseBack(mBtnPauseBack);
 
 				GlobalManager.isOver = false;
 				GlobalManager.isStart = false;
