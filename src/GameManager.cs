@@ -336,8 +336,8 @@ public class GameManager : MonoBehaviour {
 				string YHQ50Code =PlayerPrefs.GetString("YHQcode_50_1");
 
 				m50CodeLabel1.text = YHQ50Code;
-				// A saved code replaces its placeholder; only the first 50 and 100 code slots are
-				// read.
+				// A saved code replaces its placeholder: one 50 code and up to two 100 codes are
+				// saved.
 				myC.SetActive(false);
 			}
 			if(PlayerPrefs.HasKey("YHQcode_100_1")){
@@ -345,6 +345,10 @@ public class GameManager : MonoBehaviour {
 
 				m100CodeLabel1.text = YHQ100Code;
 				myA.SetActive(false);
+			}
+			if(PlayerPrefs.HasKey("YHQcode_100_2")){
+				m100CodeLabel2.text = PlayerPrefs.GetString("YHQcode_100_2");
+				myB.SetActive(false);
 			}
 				isYouHuiQuan = true;
 				mUIYouHuiQuan.transform.position = new Vector3(0,0,0);
