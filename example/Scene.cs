@@ -190,8 +190,8 @@ public static class Scene
 		return !EngineLoop.quit;
 	}
 
-	// What is shown: panels at the origin, panels' alpha, the labels' texts, the sprites, the GUI labels and
-	// the player.
+	// What is shown: panels at the origin, panels' alpha, the labels' texts, the sprites, the GUI labels,
+	// the player and the background's width.
 	static void Dump ()
 	{
 		Console.WriteLine ("time " + Time.time.ToString ("F1", CultureInfo.InvariantCulture));
@@ -210,8 +210,8 @@ public static class Scene
 			if (i + 1 == GUI.drawn.Count || GUI.drawn [i + 1].Value != g.Value || Math.Abs (GUI.drawn [i + 1].Key.x - g.Key.x) + Math.Abs (GUI.drawn [i + 1].Key.y - g.Key.y) > 2)
 				Console.WriteLine (string.Format (CultureInfo.InvariantCulture, "drawn \"{0}\" at {1:F0},{2:F0}", g.Value, g.Key.x, g.Key.y));
 		}
-		Console.WriteLine (string.Format (CultureInfo.InvariantCulture, "player x {0:F2} screen {1:F0}, walking {2}",
+		Console.WriteLine (string.Format (CultureInfo.InvariantCulture, "player x {0:F2} screen {1:F0}, walking {2}; background x scale {3:F3}",
 			Player.transform.position.x, UnityEngine.Camera.main.WorldToScreenPoint (Player.transform.position).x,
-			Player.GetComponent<Animator> ().GetBool ("IsRight") ? "right" : "left"));
+			Player.GetComponent<Animator> ().GetBool ("IsRight") ? "right" : "left", GameObject.Find ("Background").transform.localScale.x));
 	}
 }
