@@ -151,14 +151,14 @@ public static class Scene
 		Console.WriteLine ("> " + line.Trim ());
 		switch (words [0]) {
 		case "click":
-			GameObject button = GameObject.Find (words [1]);
-			if (button == null)
-				Console.WriteLine ("nothing is named " + words [1]);
-			else if (button.GetComponent<UIEventListener> () != null)
-				button.GetComponent<UIEventListener> ().OnClick ();
-			break;
 		case "type":
-			GameObject.Find (words [1]).GetComponent<UIInput> ().value = words.Length > 2 ? words [2] : "";
+			GameObject named = GameObject.Find (words [1]);
+			if (named == null)
+				Console.WriteLine ("nothing is named " + words [1]);
+			else if (words [0] == "type")
+				named.GetComponent<UIInput> ().value = words.Length > 2 ? words [2] : "";
+			else if (named.GetComponent<UIEventListener> () != null)
+				named.GetComponent<UIEventListener> ().OnClick ();
 			break;
 		case "press":
 		case "move":

@@ -522,8 +522,8 @@ public class GameManager : MonoBehaviour {
 
 
  /// <summary>
- /// Escape while playing or paused (closing the pause panel) clears the flags and sets level 1, which sends Update to
- /// the menu branch; on the game-over screen or the menu it quits the app.
+ /// Escape while playing or paused (closing the pause panel) clears the flags and sets level 1,
+ /// which sends Update to the menu branch; on the game-over screen or the menu it quits the app.
  /// </summary>
  public void EscBack()
  {
