@@ -562,6 +562,7 @@ public class UIGameManager : MonoBehaviour
 				mUIlogoOther.spriteName = "JieChengYu";		// change
 				
 				m5.alpha = 0;                  
+				m4.alpha = 1;
 				
 				mtxt1.alpha = 1;           
 				mtxt2.alpha = 1;

@@ -59,7 +59,9 @@ public class GameEndTests
 		Play.Run ("click UIGameManager.mBtnAgain");
 		Assert.True (GlobalManager.isStart);
 		Assert.Equal ("100", Play.Label ("GameManager.mScore"));
-		Assert.DoesNotContain ("GameManager.mUIover", Play.AtOrigin (Play.Run ("screen")));
+		string screen = Play.Run ("screen");
+		Assert.DoesNotContain ("GameManager.mUIover", Play.AtOrigin (screen));
+		Assert.Contains ("UIGameManager.m4 1, UIGameManager.m5 0", screen);
 
 		Play.EndGame (300);
 		string[] shown = Play.AtOrigin (Play.Run ("click UIGameManager.mBtnBack", "screen"));
