@@ -213,7 +213,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-		public bool orthographic = true;
 
 		public static Camera main {
 			get {

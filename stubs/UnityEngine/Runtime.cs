@@ -33,7 +33,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Escape
 	}
 
