@@ -69,7 +69,7 @@ public static class Play
 			if (caught != null) {
 				Vector3 player = Camera.main.WorldToScreenPoint (Scene.Player.transform.position);
 				Vector3 target = Camera.main.WorldToScreenPoint (caught.transform.position);
-				printed.Write (run ("press " + player.x + " " + player.y) + run ("move " + target.x + " " + player.y));
+				printed.Write (run (FormattableString.Invariant ($"press {player.x} {player.y}")) + run (FormattableString.Invariant ($"move {target.x} {player.y}")));
 				for (int i = 0; i < 300 && UnityEngine.Object.FindObjectsOfType<ShowWords> ().Contains (caught); i++)
 					printed.Write (run ("wait 0.03"));
 				printed.Write (run ("release"));
