@@ -135,6 +135,13 @@ namespace UnityEngine
 			}
 		}
 
+		// Calls the method on each script of the object, as Unity's messages do.
+		static void Send (GameObject g, string method, params object[] args)
+		{
+			foreach (MonoBehaviour b in g.components.FindAll (c => c is MonoBehaviour).ToArray ())
+				Call (b, method, args);
+		}
+
 		static void Print (Exception e, string where)
 		{
 			Console.WriteLine (e.GetType ().Name + ": " + e.Message + " (in " + where + ")");
@@ -190,10 +197,8 @@ namespace UnityEngine
 						now.Add (new KeyValuePair<Collider, Collider> (all [i], all [j]));
 			foreach (KeyValuePair<Collider, Collider> pair in now)
 				if (!touching.Contains (pair)) {
-					foreach (MonoBehaviour b in pair.Key.gameObject.components.FindAll (c => c is MonoBehaviour).ToArray ())
-						Call (b, "OnTriggerEnter", pair.Value);
-					foreach (MonoBehaviour b in pair.Value.gameObject.components.FindAll (c => c is MonoBehaviour).ToArray ())
-						Call (b, "OnTriggerEnter", pair.Key);
+					Send (pair.Key.gameObject, "OnTriggerEnter", pair.Value);
+					Send (pair.Value.gameObject, "OnTriggerEnter", pair.Key);
 				}
 			touching = now;
 		}
@@ -207,8 +212,7 @@ namespace UnityEngine
 				if (c.Contains (p) && (hit == null || c.transform.position.z < hit.transform.position.z))
 					hit = c;
 			if (hit != null)
-				foreach (MonoBehaviour b in hit.gameObject.components.FindAll (c => c is MonoBehaviour).ToArray ())
-					Call (b, "OnMouseDown");
+				Send (hit.gameObject, "OnMouseDown");
 		}
 	}
 }
