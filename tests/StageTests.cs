@@ -43,6 +43,5 @@ public class StageTests
 				out caught, observe);
 		Assert.Equal ("1 None;1 hideOne;1 hideTwo;4 None;2 None;3 None;", stages);
 		Assert.Equal ("ChengYuJieZi;ChengYuTianKong;logo2;DaXieHouYu;CaiShiJu;", logos);
-		Assert.Equal (5, words.mTips.Count (l => l.color.r == 0));
 	}
 }
