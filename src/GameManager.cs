@@ -265,10 +265,8 @@ public class GameManager : MonoBehaviour {
 			GlobalManager.isStart = false;
 
 			mUIPause.transform.position = new Vector3(0,0,0);
-			// Handlers added with += are never removed, so each pause stacks another PauseBack and
-			// PauseBackGame, and they run once per stacked copy.
-			UIEventListener.Get(mBtnPauseBack).onClick += PauseBack;
-			UIEventListener.Get(mBtnPauseContinue).onClick += PauseBackGame;
+			UIEventListener.Get(mBtnPauseBack).onClick = PauseBack;
+			UIEventListener.Get(mBtnPauseContinue).onClick = PauseBackGame;
 
 		}
 	}
@@ -285,9 +283,7 @@ public class GameManager : MonoBehaviour {
 	public void PauseBackGame(GameObject btn){
 		if(GlobalManager.isPause){
 
-			// This += happens on every resume, so PauseGame may be stacked more than once on the
-			// pause button.
-			UIEventListener.Get(mBtnPause).onClick += PauseGame;
+			UIEventListener.Get(mBtnPause).onClick = PauseGame;
 			
 			GlobalManager.isStart = true;
 			GlobalManager.isPause = false;
@@ -312,7 +308,7 @@ public class GameManager : MonoBehaviour {
 				GlobalManager.isStart = true;
 				SW.CheckGameState ();
 
-				UIEventListener.Get(mBtnPause).onClick += PauseGame;
+				UIEventListener.Get(mBtnPause).onClick = PauseGame;
 			}
 
 	}
@@ -325,7 +321,7 @@ public class GameManager : MonoBehaviour {
 		ShowNewYinDao = false;
 		GlobalManager.isStart = true;
 		SW.CheckGameState ();
-		UIEventListener.Get(mBtnPause).onClick += PauseGame;
+		UIEventListener.Get(mBtnPause).onClick = PauseGame;
 	}
 
 	public void ShowYouHui(GameObject btn){
@@ -354,10 +350,10 @@ public class GameManager : MonoBehaviour {
 				mUIYouHuiQuan.transform.position = new Vector3(0,0,0);
 		
 
-				UIEventListener.Get(mBtnNext).onClick += NextYouHuiUI;
-				UIEventListener.Get(mBtnLast).onClick += LastYouHuiUI;
-				UIEventListener.Get(mBtnGoUrl).onClick += GoCASIOweb;
-				UIEventListener.Get(mBtnYouHuiQuanKnow).onClick += YouHuiBack;
+				UIEventListener.Get(mBtnNext).onClick = NextYouHuiUI;
+				UIEventListener.Get(mBtnLast).onClick = LastYouHuiUI;
+				UIEventListener.Get(mBtnGoUrl).onClick = GoCASIOweb;
+				UIEventListener.Get(mBtnYouHuiQuanKnow).onClick = YouHuiBack;
 
 
 		}
@@ -473,7 +469,7 @@ public class GameManager : MonoBehaviour {
 			
 			mUIstart.alpha = 1;
 			isTips = true;
-			UIEventListener.Get(mBtnKnown).onClick += ShowTips;
+			UIEventListener.Get(mBtnKnown).onClick = ShowTips;
 			mBtnStart.transform.position = mLocalPosition1;
 			mUISettings.transform.position = mLocalPosition3;		
 			mUIicon.alpha = 0;

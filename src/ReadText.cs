@@ -10,7 +10,7 @@ public class ReadText {
 	}
 	
 	public void ReadLocalAsset () {
-		TextAsset asset = Resources.Load("idioms.txt",typeof(TextAsset)) as TextAsset;
+		TextAsset asset = Resources.Load("idioms",typeof(TextAsset)) as TextAsset;
 		// Rows are split on '\r' only, so with CRLF files every row after the first keeps a
 		// leading '\n'.
 		string[] heads = asset.text.Split('\r');
@@ -23,7 +23,7 @@ public class ReadText {
 	}
 
 	public void ReadXieHouYu(){
-		TextAsset asset = Resources.Load("XieHouYu.txt",typeof(TextAsset)) as TextAsset;
+		TextAsset asset = Resources.Load("XieHouYu",typeof(TextAsset)) as TextAsset;
 		string[] heads = asset.text.Split('\r');
 		Array = new string[heads.Length][];
 		
@@ -32,7 +32,7 @@ public class ReadText {
 		}
 	}
 	public void ReadMiMian(){
-		TextAsset asset = Resources.Load("MiMianChengYu.txt",typeof(TextAsset)) as TextAsset;
+		TextAsset asset = Resources.Load("MiMianChengYu",typeof(TextAsset)) as TextAsset;
 		string[] heads = asset.text.Split('\r');
 		Array = new string[heads.Length][];
 		
@@ -42,7 +42,7 @@ public class ReadText {
 		}
 	}
 	public void ReadShiCi(){
-		TextAsset asset = Resources.Load("ShiCi.txt",typeof(TextAsset)) as TextAsset;
+		TextAsset asset = Resources.Load("ShiCi",typeof(TextAsset)) as TextAsset;
 		string[] heads = asset.text.Split('\r');
 		Array = new string[heads.Length][];
 		

@@ -225,9 +225,7 @@ public class UIGameManager : MonoBehaviour
 		
 		mShareUI.transform.position = new Vector3 (0, 0, 0);
 		
-		// Uses +=, so every opening of the share menu adds another ShareBack handler to the same
-		// button.
-		UIEventListener.Get (mBtnShareBack).onClick += ShareBack;
+		UIEventListener.Get (mBtnShareBack).onClick = ShareBack;
 
 		// ----youhiu code-----
 		isShowYouHui = false;
@@ -361,8 +359,7 @@ public class UIGameManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// a is the shown score. Handlers are added with +=, so each call adds another copy of them to
-	/// the buttons.
+	/// a is the shown score.
 	/// </summary>
 	public void ShowYouHuiTips (int a)
 	{
@@ -370,10 +367,10 @@ public class UIGameManager : MonoBehaviour
 		mYouHuiTips.text = "您的分数：" + a;
 		
 		if (!isYouHuiQuan) {			
-			UIEventListener.Get (mBtnYouhuiquan).onClick += ShowYouHuiQuan;
-			UIEventListener.Get (mBtnYouhuiShare).onClick += ShareMenu;
-			UIEventListener.Get (mBtnYouhuiBack).onClick += BackMenu;
-			UIEventListener.Get (mBtnYouhuiAgain).onClick += AgainMenu;
+			UIEventListener.Get (mBtnYouhuiquan).onClick = ShowYouHuiQuan;
+			UIEventListener.Get (mBtnYouhuiShare).onClick = ShareMenu;
+			UIEventListener.Get (mBtnYouhuiBack).onClick = BackMenu;
+			UIEventListener.Get (mBtnYouhuiAgain).onClick = AgainMenu;
 		}
 		
 	}
@@ -382,8 +379,8 @@ public class UIGameManager : MonoBehaviour
 	{
 		isYouHuiQuan = true;
 		isShowYouHui = false;
-		UIEventListener.Get (mBtngoURL).onClick += GOURL;
-		UIEventListener.Get (mBtnYouhuiquanBack).onClick += BackYouHuitips;
+		UIEventListener.Get (mBtngoURL).onClick = GOURL;
+		UIEventListener.Get (mBtnYouhuiquanBack).onClick = BackYouHuitips;
 		mUIYouHuiQuan.transform.position = new Vector3 (0, 0, 0);
 	}
 	
@@ -483,7 +480,7 @@ public class UIGameManager : MonoBehaviour
 	public void ShowGood ()
 	{
 		mGoodUI.transform.position = new Vector3 (0, 0, 0);
-		UIEventListener.Get (mMakeSure).onClick += DownGood;
+		UIEventListener.Get (mMakeSure).onClick = DownGood;
 	}
 	
 	public void DownGood (GameObject btn)

@@ -1869,7 +1869,8 @@ public class WordsManager : MonoBehaviour {
 			else{
 				
 				// A non-needed request that lands on a current answer slot is redirected to
-				// TipRandom*3, so a filler word is not one of the answer's own slots.
+				// TipRandom*3 (4 for the first idiom), so a filler word is not one of the answer's own
+				// slots.
 				if(wordID!=TipRandom*4&&wordID!=TipRandom*4+1&&wordID!=TipRandom*4+2&&wordID!=TipRandom*4+3){
 					
 					string tem = mWords[wordID];
@@ -1877,7 +1878,7 @@ public class WordsManager : MonoBehaviour {
 					return tem;
 				}else{
 					
-					string tem = mWords[TipRandom*3];
+					string tem = mWords[TipRandom==0?4:TipRandom*3];
 					
 					return tem;
 				}
@@ -1928,7 +1929,7 @@ public class WordsManager : MonoBehaviour {
 					return tem;
 				}else{
 					
-					string tem = mWords[TipRandom*3];
+					string tem = mWords[TipRandom==0?4:TipRandom*3];
 					
 					return tem;
 				}
@@ -2011,7 +2012,7 @@ public class WordsManager : MonoBehaviour {
 				return tem;
 			}else{
 				
-				string tem = mShiWords[TipRandom*3];
+				string tem = mShiWords[TipRandom==0?5:TipRandom*3];
 				
 				return tem;
 			}
@@ -2082,7 +2083,7 @@ public class WordsManager : MonoBehaviour {
 				return tem;
 			}else{
 				
-				string tem = mXieWords[TipRandom*3];
+				string tem = mXieWords[TipRandom==0?4:TipRandom*3];
 				
 				return tem;
 			}
@@ -2149,7 +2150,7 @@ public class WordsManager : MonoBehaviour {
 				return tem;
 			}else{
 				
-				string tem = mMiWords[TipRandom*3];
+				string tem = mMiWords[TipRandom==0?4:TipRandom*3];
 				
 				
 				return tem;

@@ -38,6 +38,9 @@ public class CouponTests
 		foreach (string key in new[] { "YHQcode_100_1", "YHQcode_100_2", "YHQcode_50_1" }) {
 			Play.EndGame (720);
 			Assert.Equal (Play.Label ("UIGameManager.mCodeLabel"), PlayerPrefs.GetString (key));
+			// The tips' Back closes the tips only, in every game.
+			Play.Run ("click UIGameManager.mBtnYouhuiBack");
+			Assert.True (GlobalManager.isOver);
 			Play.Run ("click UIGameManager.mBtnAgain");
 		}
 		Assert.Equal ("50code", Play.Get<UIGameManager> ().mUIYouHuiQuanBG.spriteName);

@@ -39,7 +39,8 @@ public class MenuTests
 		Assert.True (GlobalManager.isStart);
 		Assert.Contains ("label WordsManager.mTips[3]", Play.Run ("screen"));
 
-		Play.Run ("key Escape", "click GameManager.mBtn", "wait 1", "click GameManager.mBtnKnown");
+		string again = Play.Run ("key Escape", "click GameManager.mBtn", "wait 1", "click GameManager.mBtnKnown");
+		Assert.Equal (1, again.Split ("start game").Length - 1);
 		Assert.True (GlobalManager.isStart);
 		Assert.Contains ("GameManager.mUINewYinDao 0", Play.Run ("screen"));
 	}

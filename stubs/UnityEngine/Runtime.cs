@@ -114,7 +114,7 @@ namespace UnityEngine
 	}
 
 	// Prefabs registered by the host, and text (.txt) and PNG files from the Resources folder beside
-	// the program, found by their name with or without the extension.
+	// the program, found by their name without the extension, as in Unity.
 	public static class Resources
 	{
 		internal static Dictionary<string, Object> prefabs = new Dictionary<string, Object> ();
@@ -132,7 +132,7 @@ namespace UnityEngine
 			if (prefabs.TryGetValue (path, out found))
 				return found;
 			string folder = Path.Combine (AppContext.BaseDirectory, "Resources");
-			foreach (string file in new[] { path, path + ".txt", path + ".png" }) {
+			foreach (string file in new[] { path + ".txt", path + ".png" }) {
 				string full = Path.Combine (folder, file);
 				if (!File.Exists (full))
 					continue;
