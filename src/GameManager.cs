@@ -11,7 +11,7 @@ public class GameManager : MonoBehaviour {
 	public int RightNum;//记录猜对的次数
 	private int MaxScore;
 	private bool isFirstGame=true;
-	private WordsManager SW;
+	private WordsManager WM;
 	private UIGameManager UIM;
 	private TimeManager TM;
 	private SoundManager SM;
@@ -37,10 +37,10 @@ public class GameManager : MonoBehaviour {
 	public GameObject mUISettings;
 	public GameObject mUIAbout;
 	public GameObject mUISureBtn;	
-	private Vector3 mLocalPosition1;
-	private Vector3 mLocalPosition2;
-	private Vector3 mLocalPosition3;
-	private Vector3 mLocalPosition4;
+	private Vector3 mBtnLocalPosition;
+	private Vector3 mUIoverLocalPosition;
+	private Vector3 mSettingsLocalPosition;
+	private Vector3 mAboutLocalPosition;
 	private  bool isSettings=false;
 	private bool isAbout=false;
 	private bool isTips=false;
@@ -58,7 +58,7 @@ public class GameManager : MonoBehaviour {
 
 	public GameObject mBtnKnown;
 	public GameObject mUIWenXinTiShi;
-	private Vector3 mTipsLocalPostion;
+	private Vector3 mTipsLocalPosition;
 
 	public GameObject mBtnNickSure;
 	public GameObject mBtnNickLater;
@@ -121,20 +121,20 @@ public class GameManager : MonoBehaviour {
 		mUINickLocalPosition = mUINickName.transform.position;
 		mZeroPosition = new Vector3(0,0,0);
 
-		SW=Camera.main.GetComponent<WordsManager>();
+		WM=Camera.main.GetComponent<WordsManager>();
 		UIM=Camera.main.GetComponent<UIGameManager>();
 		TM=Camera.main.GetComponent<TimeManager>();
 		SM=Camera.main.GetComponent<SoundManager>();
 		StartCoroutine("getCurrType");
 
-		mLocalPosition1 = mBtn.transform.position;
-		mLocalPosition2 = mUIover.transform.position;
-		mLocalPosition3 = mUISettings.transform.position;
-		mLocalPosition4 = mUIAbout.transform.position;
+		mBtnLocalPosition = mBtn.transform.position;
+		mUIoverLocalPosition = mUIover.transform.position;
+		mSettingsLocalPosition = mUISettings.transform.position;
+		mAboutLocalPosition = mUIAbout.transform.position;
 
 		mPauseLocalPosition = mUIPause.transform.position;
 
-		mTipsLocalPostion = mUIWenXinTiShi.transform.position;
+		mTipsLocalPosition = mUIWenXinTiShi.transform.position;
 
 		mYouHuiQuanLocalPosition = mUIYouHuiQuan.transform.position;
 	}
@@ -163,27 +163,27 @@ public class GameManager : MonoBehaviour {
 			// Escape, uses the tip words.
 			if (GlobalManager.GameLevel == 3) 
 			{
-				SW.UpdateNewShiCi ();
-				SW.UpDateShiCiColor ();	
-				SW.UpdateGameSrc();
+				WM.UpdateNewShiCi ();
+				WM.UpDateShiCiColor ();	
+				WM.UpdateGameSrc();
 			}
 			else if (GlobalManager.GameLevel == 2) 
 			{
-				SW.UpdateNewXieHouYu ();
-				SW.UpDateXieHouYuColor ();
-				SW.UpdateGameSrc();
+				WM.UpdateNewXieHouYu ();
+				WM.UpDateXieHouYuColor ();
+				WM.UpdateGameSrc();
 			}
 			else if (GlobalManager.GameLevel == 4) 
 			{
-				SW.UpdateNewMiMian ();
-				SW.UpDateMiMianColor ();
-				SW.UpdateGameSrc();
+				WM.UpdateNewMiMian ();
+				WM.UpDateMiMianColor ();
+				WM.UpdateGameSrc();
 			}
 			else
 			{
-			SW.UpdateNewTipWords ();
-			SW.UpDateTipsColor ();
-				SW.UpdateGameSrc();
+			WM.UpdateNewTipWords ();
+			WM.UpDateTipsColor ();
+				WM.UpdateGameSrc();
 			}
 			
 		}
@@ -207,18 +207,18 @@ public class GameManager : MonoBehaviour {
 				}
 				else if(isShareMenu)
 				{
-					mUIover.transform.position = mLocalPosition2;
+					mUIover.transform.position = mUIoverLocalPosition;
 				}		
 			}
 			else if (GlobalManager.isRestart) 
 			{
-				mUIover.transform.position = mLocalPosition2;
+				mUIover.transform.position = mUIoverLocalPosition;
 				CurrScore = 100;
 				mScore.text = CurrScore.ToString ();
 				UIM.ResetScore = 0;
 				TM.mTimer = TM.mResetTime;
-				SW.ReStartGame ();
-				SW.CheckGameState();
+				WM.ReStartGame ();
+				WM.CheckGameState();
 				GlobalManager.isStart = true;
 				GlobalManager.isRestart = false;
 			}
@@ -229,14 +229,14 @@ public class GameManager : MonoBehaviour {
 				{
 					// Click handlers are assigned with = and not +=, so re-assigning them each
 					// frame does not stack duplicate calls.
-					UIEventListener.Get(mBtnYHQicon).onClick = new UIEventListener.VoidDelegate(ShowYouHui);
+					UIEventListener.Get(mBtnYHQicon).onClick = ShowYouHui;
 				}
 			
 
 				if(!isNickName && !isYouHuiQuan)
 				{	
-					UIEventListener.Get(mBtn).onClick = new UIEventListener.VoidDelegate(GoStart);
-					UIEventListener.Get(mUISettingBtn).onClick = new UIEventListener.VoidDelegate(GoSettings);
+					UIEventListener.Get(mBtn).onClick = GoStart;
+					UIEventListener.Get(mUISettingBtn).onClick = GoSettings;
 				}
 				
 					mUIfinish.alpha = 0;
@@ -247,7 +247,7 @@ public class GameManager : MonoBehaviour {
 					mUIicon.alpha = 1;
 					mUIYouHui.alpha = 1;
 				}
-				mUIover.transform.position = mLocalPosition2;
+				mUIover.transform.position = mUIoverLocalPosition;
 				// On the menu the score and timer are reset every frame, so a game always starts
 				// from 100.
 				CurrScore = 100;
@@ -306,7 +306,7 @@ public class GameManager : MonoBehaviour {
 			}
 			else{
 				GlobalManager.isStart = true;
-				SW.CheckGameState ();
+				WM.CheckGameState ();
 
 				UIEventListener.Get(mBtnPause).onClick = PauseGame;
 			}
@@ -320,7 +320,7 @@ public class GameManager : MonoBehaviour {
 		isFirstPlay = false;
 		ShowNewYinDao = false;
 		GlobalManager.isStart = true;
-		SW.CheckGameState ();
+		WM.CheckGameState ();
 		UIEventListener.Get(mBtnPause).onClick = PauseGame;
 	}
 
@@ -395,7 +395,7 @@ public class GameManager : MonoBehaviour {
 				mUIWenXinTiShi.transform.position = Vector3.MoveTowards(mUIWenXinTiShi.transform.position,mZeroPosition,Time.deltaTime*15);
 			}
 			else{
-				mUIWenXinTiShi.transform.position =  Vector3.MoveTowards(mUIWenXinTiShi.transform.position,mTipsLocalPostion,Time.deltaTime*10);;
+				mUIWenXinTiShi.transform.position =  Vector3.MoveTowards(mUIWenXinTiShi.transform.position,mTipsLocalPosition,Time.deltaTime*10);
 			}
 	}
 
@@ -428,7 +428,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void SureBackMenu(GameObject btn){
-		mUIAbout.transform.position = mLocalPosition4;
+		mUIAbout.transform.position = mAboutLocalPosition;
 		isAbout = false;
 	}
 
@@ -439,7 +439,7 @@ public class GameManager : MonoBehaviour {
 		UIM.ResetScore = 0;
 		TM.mTimer = TM.mResetTime;
 		isSettings = false;
-		mUISettings.transform.position = mLocalPosition3;
+		mUISettings.transform.position = mSettingsLocalPosition;
 		mUIBackIcon.alpha = 0;
 		mUICASIOlogo.alpha = 0;
 		mUI1shilogo.alpha = 0;
@@ -470,8 +470,8 @@ public class GameManager : MonoBehaviour {
 			mUIstart.alpha = 1;
 			isTips = true;
 			UIEventListener.Get(mBtnKnown).onClick = ShowTips;
-			mBtnStart.transform.position = mLocalPosition1;
-			mUISettings.transform.position = mLocalPosition3;		
+			mBtnStart.transform.position = mBtnLocalPosition;
+			mUISettings.transform.position = mSettingsLocalPosition;		
 			mUIicon.alpha = 0;
 			
 			mUIYouHui.alpha = 0;
@@ -577,14 +577,14 @@ public class GameManager : MonoBehaviour {
 			else if(Input.GetKeyDown(KeyCode.Escape) && !isSettings && isAbout)
 			{
 
-				mUIAbout.transform.position = mLocalPosition4; 
+				mUIAbout.transform.position = mAboutLocalPosition; 
 				isAbout = false;
 			}			
 			else if(Input.GetKeyDown(KeyCode.Escape) && isSettings && !isAbout)
 			{
 
 				isSettings = false;				
-				mUISettings.transform.position = mLocalPosition3;
+				mUISettings.transform.position = mSettingsLocalPosition;
 				mUIBackIcon.alpha = 0;
 				mUICASIOlogo.alpha = 0;
 				mUI1shilogo.alpha = 0;
