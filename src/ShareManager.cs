@@ -79,8 +79,6 @@ public class ShareManager : MonoBehaviour {
 		//不传则默认为图片分享,参考shareType参数说明
 		content["type"] = Convert.ToString((int)ContentType.Image);
 
-		ShareResultEvent result = new ShareResultEvent(ShareResultHandler.Invoke);
-	
-		ShareSDK.shareContent(type, content, result);
+		ShareSDK.shareContent(type, content, ShareResultHandler);
 	}
 }

@@ -348,23 +348,19 @@ public class UIGameManager : MonoBehaviour
 	public void SmoothShowUI ()
 	{
 		if (isShowYouHui) {
-			Vector3 mvs = new Vector3 (0, 0, 0);
 			// Moves at 15 world units per second toward the origin, so the panel slides rather
 			// than jumps.
-			mUIYouHuiTips.transform.position = Vector3.MoveTowards (mUIYouHuiTips.transform.position, mvs, Time.deltaTime * 15);
+			mUIYouHuiTips.transform.position = Vector3.MoveTowards (mUIYouHuiTips.transform.position, new Vector3 (0, 0, 0), Time.deltaTime * 15);
 		} else {
 			mUIYouHuiTips.transform.position = Vector3.MoveTowards (mUIYouHuiTips.transform.position, mYouHuiTipsLocalPosition, Time.deltaTime * 15);
 		}
 		
 	}
 	
-	/// <summary>
-	/// a is the shown score.
-	/// </summary>
-	public void ShowYouHuiTips (int a)
+	public void ShowYouHuiTips (int score)
 	{
 		isShowYouHui = true;
-		mYouHuiTips.text = "您的分数：" + a;
+		mYouHuiTips.text = "您的分数：" + score;
 		
 		if (!isYouHuiQuan) {			
 			UIEventListener.Get (mBtnYouhuiquan).onClick = ShowYouHuiQuan;
@@ -414,13 +410,13 @@ public class UIGameManager : MonoBehaviour
 		}
 	}
 	
-	public void UpdateFinalScore (int m)
+	public void UpdateFinalScore (int target)
 	{
-		// Steps the shown score up by 50 every 0.05 s. The clamp below snaps it to m, so a target
+		// Steps the shown score up by 50 every 0.05 s. The clamp below snaps it to target, so one
 		// that is not a multiple of 50 still ends exactly.
 		mtimer -= Time.deltaTime;
 		if (mtimer <= 0)
-			if (ResetScore < m) {
+			if (ResetScore < target) {
 				ResetScore += 50;
 				mFinalScore.text = ResetScore.ToString ();
 				mtimer = 0.05f;
@@ -437,8 +433,8 @@ public class UIGameManager : MonoBehaviour
 		
 		// Runs on every frame after the count-up finishes, so the coroutine restarts each frame;
 		// isfirst limits the coupon fetch to once per game.
-		if (ResetScore >= m) {
-			ResetScore = m;
+		if (ResetScore >= target) {
+			ResetScore = target;
 			mFinalScore.text = ResetScore.ToString ();
 			StartCoroutine(UpdateFinalChengHao ());
 			// A coupon is only requested when some network is reachable: 700 or more tries a 100
@@ -460,8 +456,8 @@ public class UIGameManager : MonoBehaviour
 		// Only one 50 code is ever stored per device; once it exists the player only sees the
 		// mGoodUI panel instead.
 		if (!PlayerPrefs.HasKey ("YHQcode_50_1")) {
-			DordarioService ss = new DordarioService ();
-			string str50 = ss.GetPromoCode ("50");
+			DordarioService service = new DordarioService ();
+			string str50 = service.GetPromoCode ("50");
 						
 			// An empty reply means no code was issued, so nothing is stored or shown.
 			if (str50.Length != 0) {
@@ -493,8 +489,8 @@ public class UIGameManager : MonoBehaviour
 		// Up to two 100 codes are stored per device under separate keys. If a fetch comes back
 		// empty or both keys are taken, it falls back to a 50 code.
 		if (!PlayerPrefs.HasKey ("YHQcode_100_1")) {
-			DordarioService ss = new DordarioService ();
-			string str100 = ss.GetPromoCode ("100");
+			DordarioService service = new DordarioService ();
+			string str100 = service.GetPromoCode ("100");
 			
 			if (str100.Length != 0) {
 				mUIYouHuiQuanBG.spriteName = "100code";
@@ -510,8 +506,8 @@ public class UIGameManager : MonoBehaviour
 			}
 			
 		} else if (!PlayerPrefs.HasKey ("YHQcode_100_2")) {
-			DordarioService ss = new DordarioService ();
-			string str100 = ss.GetPromoCode ("100");
+			DordarioService service = new DordarioService ();
+			string str100 = service.GetPromoCode ("100");
 			
 			if (str100.Length != 0) {
 				mUIYouHuiQuanBG.spriteName = "100code";
@@ -688,14 +684,12 @@ public class UIGameManager : MonoBehaviour
 		Hashtable content = new Hashtable ();
 		content [ "content"] = text;
 		// Same file name that CaptureScreenshot writes into persistentDataPath on device.
-		content ["image"] = (Application.persistentDataPath + "/DORDARIO.png");	
+		content ["image"] = Application.persistentDataPath + "/DORDARIO.png";	
 		content ["title"] = "文科小英童";
 		content ["url"] = "http://www.store.example/product/s1490.html";
 		// The share content type is passed as the numeric value of the enum, in string form.
 		content ["type"] = System.Convert.ToString ((int)ContentType.Image);          
-		ShareResultEvent e = new ShareResultEvent (ShareResultHandler.Invoke);
-		
-		ShareSDK.shareContent (type, content, e);
+		ShareSDK.shareContent (type, content, ShareResultHandler);
 	}
 	
 
