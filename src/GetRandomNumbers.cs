@@ -34,9 +34,8 @@ public class GetRandomNumbers : MonoBehaviour
 		
 		int count = 0;
 		
-		System.Collections.Hashtable hashtable = new System.Collections.Hashtable ();
+		Hashtable hashtable = new Hashtable ();
 		System.Random r = new System.Random ();
-		int t = 0;
 
 		while (hashtable.Count < sum) {
 			
@@ -48,7 +47,6 @@ public class GetRandomNumbers : MonoBehaviour
 				
 				count++;
 			}
-			t++;
 		}
 		int temp;
 		// A bubble sort puts the values in ascending order.

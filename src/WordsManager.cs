@@ -152,7 +152,7 @@ public class WordsManager : MonoBehaviour {
 
 	private int mMiMianR;
 
-	private int b=1;
+	private int mNextSlot=1;
 	
 	
 	
@@ -186,7 +186,7 @@ public class WordsManager : MonoBehaviour {
 		mShiWords = new string[90];
 		// The riddle offset 1..4 keeps mMiMianR+LevelDCount within 10.
 		mMiMianR=Random.Range(1,5);
-		b= Random.Range(0,6);
+		mNextSlot= Random.Range(0,6);
 		
 		
 		
@@ -1786,15 +1786,11 @@ public class WordsManager : MonoBehaviour {
 		
 		if(myHide == 2){
 			
-			string r = mFalseWords[TipRandom*2+1];
-			
-			return r;
+			return mFalseWords[TipRandom*2+1];
 		}
 		
 		else{
-			string r = mFalseWords[TipRandom*2];
-			
-			return r;
+			return mFalseWords[TipRandom*2];
 		}
 		
 	}
@@ -1862,9 +1858,7 @@ public class WordsManager : MonoBehaviour {
 				}
 				
 				// Reached when no open-slot clause matched; returns the id the caller passed in.
-				string ll = mWords[wordID];
-				
-				return ll;
+				return mWords[wordID];
 			}
 			else{
 				
@@ -1873,14 +1867,10 @@ public class WordsManager : MonoBehaviour {
 				// slots.
 				if(wordID!=TipRandom*4&&wordID!=TipRandom*4+1&&wordID!=TipRandom*4+2&&wordID!=TipRandom*4+3){
 					
-					string tem = mWords[wordID];
-					
-					return tem;
+					return mWords[wordID];
 				}else{
 					
-					string tem = mWords[TipRandom==0?4:TipRandom*3];
-					
-					return tem;
+					return mWords[TipRandom==0?4:TipRandom*3];
 				}
 				
 			}
@@ -1890,32 +1880,32 @@ public class WordsManager : MonoBehaviour {
 			if(isNeed){
 				GlobalManager.hasNeed=true;
 				
-				// Cycles b through 1→3→4→2→1, so consecutive needed words walk the slots in the
-				// order 0,2,3,1. b starts random 0..5; values outside 1..3 take the last branch
-				// first.
-				if(b==1){
+				// Cycles mNextSlot through 1→3→4→2→1, so consecutive needed words walk the slots
+				// in the order 0,2,3,1. mNextSlot starts random 0..5; values outside 1..3 take the
+				// last branch first.
+				if(mNextSlot==1){
 					string feedback = mWords[TipRandom*4];
 					
 					NeedWordID=TipRandom*4+0;
-					b=3;
+					mNextSlot=3;
 					return feedback;
-				}else if(b==2){
+				}else if(mNextSlot==2){
 					string feedback = mWords[TipRandom*4+1];
 					
 					NeedWordID=TipRandom*4+1;
-					b=1;
+					mNextSlot=1;
 					return feedback;
-				}else if(b==3){
+				}else if(mNextSlot==3){
 					string feedback = mWords[TipRandom*4+2];
 					
 					NeedWordID=TipRandom*4+2;
-					b=4;
+					mNextSlot=4;
 					return feedback;
 				}else{
 					string feedback = mWords[TipRandom*4+3];
 					
 					NeedWordID=TipRandom*4+3;
-					b=2;
+					mNextSlot=2;
 					return feedback;
 				}
 				
@@ -1924,14 +1914,10 @@ public class WordsManager : MonoBehaviour {
 				
 				if(wordID!=TipRandom*4&&wordID!=TipRandom*4+1&&wordID!=TipRandom*4+2&&wordID!=TipRandom*4+3){
 					
-					string tem = mWords[wordID];
-					
-					return tem;
+					return mWords[wordID];
 				}else{
 					
-					string tem = mWords[TipRandom==0?4:TipRandom*3];
-					
-					return tem;
+					return mWords[TipRandom==0?4:TipRandom*3];
 				}
 				
 			}
@@ -1948,73 +1934,66 @@ public class WordsManager : MonoBehaviour {
 		if(isNeed){
 			GlobalManager.hasNeed=true;
 			
-			// Five-slot cycle 1→3→5→4→2→1. If b is 0 or above 5 on entry, no branch matches and
-			// the word at wordID is returned unchanged.
-			if(b==1){
+			// Five-slot cycle 1→3→5→4→2→1. If mNextSlot is 0 or above 5 on entry, no branch
+			// matches and the word at wordID is returned unchanged.
+			if(mNextSlot==1){
 				string feedback = mShiWords[TipRandom*5];
 				
 				NeedWordID=TipRandom*5+0;
-				b=3;
+				mNextSlot=3;
 				
 				
 				return feedback;
-			}else if(b==2){
+			}else if(mNextSlot==2){
 				
 				
 				string feedback = mShiWords[TipRandom*5+1];
 				
 				NeedWordID=TipRandom*5+1;
-				b=1;
+				mNextSlot=1;
 				return feedback;
-			}else if(b==3){
+			}else if(mNextSlot==3){
 				
 				
 				string feedback = mShiWords[TipRandom*5+2];
 				
 				NeedWordID=TipRandom*5+2;
-				b=5;
+				mNextSlot=5;
 				
 				return feedback;
-			}else if(b==4){
+			}else if(mNextSlot==4){
 				
 				
 				string feedback = mShiWords[TipRandom*5+3];
 				
 				NeedWordID=TipRandom*5+3;
-				b=2;
+				mNextSlot=2;
 				return feedback;
-			}else if(b==5){
+			}else if(mNextSlot==5){
 				
 				
 				string feedback = mShiWords[TipRandom*5+4];
 				
 				NeedWordID=TipRandom*5+4;
 				
-				b=4;
+				mNextSlot=4;
 				
 				return feedback;
 			}
 			
 			
 			
-			string ll = mShiWords[wordID];
-			
-			
-			return ll;
+			return mShiWords[wordID];
 		}
 		else{
 			
 			
 			if(wordID!=TipRandom*5&&wordID!=TipRandom*5+1&&wordID!=TipRandom*5+2&&wordID!=TipRandom*5+3&&wordID!=TipRandom*5+4){
 				
-				string tem = mShiWords[wordID];
-				
-				return tem;
+				return mShiWords[wordID];
 			}else{
 				
-				string tem = mShiWords[TipRandom==0?5:TipRandom*3];
-				
-				return tem;
+				return mShiWords[TipRandom==0?5:TipRandom*3];
 			}
 			
 			
@@ -2031,32 +2010,32 @@ public class WordsManager : MonoBehaviour {
 		if(isNeed){
 			GlobalManager.hasNeed=true;
 			
-			if(b==1){
+			if(mNextSlot==1){
 				string feedback = mXieWords[TipRandom*4];
 				
 				NeedWordID=TipRandom*4+0;
 				
-				b=3;
+				mNextSlot=3;
 				
 				return feedback;
-			}else if(b==2){
+			}else if(mNextSlot==2){
 				
 				
 				string feedback = mXieWords[TipRandom*4+1];
 				
 				NeedWordID=TipRandom*4+1;
 				
-				b=1;
+				mNextSlot=1;
 				
 				return feedback;
-			}else if(b==3){
+			}else if(mNextSlot==3){
 				
 				
 				string feedback = mXieWords[TipRandom*4+2];
 				
 				NeedWordID=TipRandom*4+2;
 				
-				b=4;
+				mNextSlot=4;
 				
 				return feedback;
 				
@@ -2068,7 +2047,7 @@ public class WordsManager : MonoBehaviour {
 				
 				NeedWordID=TipRandom*4+3;
 				
-				b=2;
+				mNextSlot=2;
 				
 				return feedback;
 			}
@@ -2078,14 +2057,10 @@ public class WordsManager : MonoBehaviour {
 			
 			if(wordID!=TipRandom*4&&wordID!=TipRandom*4+1&&wordID!=TipRandom*4+2&&wordID!=TipRandom*4+3){
 				
-				string tem = mXieWords[wordID];
-				
-				return tem;
+				return mXieWords[wordID];
 			}else{
 				
-				string tem = mXieWords[TipRandom==0?4:TipRandom*3];
-				
-				return tem;
+				return mXieWords[TipRandom==0?4:TipRandom*3];
 			}
 			
 		}
@@ -2097,32 +2072,32 @@ public class WordsManager : MonoBehaviour {
 		if(isNeed){
 			GlobalManager.hasNeed=true;
 			
-			if(b==1){
+			if(mNextSlot==1){
 				string feedback = mMiWords[TipRandom*4];
 				
 				NeedWordID=TipRandom*4+0;
 				
-				b=3;
+				mNextSlot=3;
 				
 				return feedback;
-			}else if(b==2){
+			}else if(mNextSlot==2){
 				
 				
 				string feedback = mMiWords[TipRandom*4+1];
 				
 				NeedWordID=TipRandom*4+1;
 				
-				b=1;
+				mNextSlot=1;
 				
 				return feedback;
-			}else if(b==3){
+			}else if(mNextSlot==3){
 				
 				
 				string feedback = mMiWords[TipRandom*4+2];
 				
 				NeedWordID=TipRandom*4+2;
 				
-				b=4;
+				mNextSlot=4;
 				
 				return feedback;
 				
@@ -2134,7 +2109,7 @@ public class WordsManager : MonoBehaviour {
 				
 				NeedWordID=TipRandom*4+3;
 				
-				b=2;
+				mNextSlot=2;
 				
 				return feedback;
 			}
@@ -2144,16 +2119,10 @@ public class WordsManager : MonoBehaviour {
 			
 			if(wordID!=TipRandom*4&&wordID!=TipRandom*4+1&&wordID!=TipRandom*4+2&&wordID!=TipRandom*4+3){
 				
-				string tem = mMiWords[wordID];
-				
-				
-				return tem;
+				return mMiWords[wordID];
 			}else{
 				
-				string tem = mMiWords[TipRandom==0?4:TipRandom*3];
-				
-				
-				return tem;
+				return mMiWords[TipRandom==0?4:TipRandom*3];
 			}
 			
 		}
@@ -2180,7 +2149,6 @@ public class WordsManager : MonoBehaviour {
 		
 		System.Random rd = new System.Random();
 		
-		int aaa=0;
 		while (ht.Count < sum)
 		{
 			int rand = rd.Next(max);
@@ -2193,7 +2161,6 @@ public class WordsManager : MonoBehaviour {
 				randoms[a] = rand;
 				a++;
 			}
-			aaa++;
 		}
 		
 		
