@@ -76,12 +76,10 @@ public class PlayerCtrl : MonoBehaviour {
 		//初始化动画播放速度
 		m_ani.speed = mAniSpeed;
 
-		Vector2 v0 = new Vector2(0.0f,0.0f);
-		Vector2 v1 = new Vector2(Screen.width,0.0f);
-		Vector2 v2 = Camera.main.ViewportToWorldPoint(v0);
-		Vector2 v3 = Camera.main.ViewportToWorldPoint(v1);
+		Vector2 viewportLeft = new Vector2(0.0f,0.0f);
+		Vector2 worldLeft = Camera.main.ViewportToWorldPoint(viewportLeft);
 		//1块区域
-		mRange = v2.x + 1.35f;
+		mRange = worldLeft.x + 1.35f;
 	}
 	
 	void Update () {

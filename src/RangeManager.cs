@@ -10,7 +10,7 @@ public class RangeManager : MonoBehaviour {
 	private string ScoreName;
 	private int mRangeID;
 	private int[] mRangeScore;
-	private List<int> dic;
+	private List<int> mScoreList;
 	string[] scores;
 	public int idx;
 	private int score;
@@ -60,13 +60,13 @@ public class RangeManager : MonoBehaviour {
 	}
 		//得到玩家分数
    public void getRangeData(){
-	 dic = new List<int>();
+	 mScoreList = new List<int>();
 	
 		// This uses mTotalNum as last loaded, so CheckPlayData or addPlayData must run first.
 		mRangeScore = new int[mTotalNum];
 		for(int i= 0 ;i<mTotalNum;i++){
 			mRangeScore[i] = PlayerPrefs.GetInt(ScoreName+i);
-			dic.Add(mRangeScore[i]);
+			mScoreList.Add(mRangeScore[i]);
 
 		}
   }
@@ -74,12 +74,12 @@ public class RangeManager : MonoBehaviour {
 			// The newest score is the last entry, so this must be read before sorting. Its rank is
 			// the first match in descending order, so ties share the best rank, for example
 			// [90,70,70] with score 70 gives rank 2. An empty list throws here.
-			score = dic[dic.Count - 1];
-		dic.Sort();
-		dic.Reverse();
-		bestScore = dic[0];
+			score = mScoreList[mScoreList.Count - 1];
+		mScoreList.Sort();
+		mScoreList.Reverse();
+		bestScore = mScoreList[0];
 
-      idx = dic.FindIndex(x => x == score) + 1;
+      idx = mScoreList.FindIndex(x => x == score) + 1;
 
 		 UIM.mFinalRange.text = idx.ToString();
 	}	

@@ -32,7 +32,7 @@ public class ShowWords : MonoBehaviour {
 	public bool isMix;
 	public bool isRight;
 
-	private int proability;
+	private int mWordCount;
 	private int mScreenWidth;
 
 	private string mLocalString;
@@ -116,15 +116,15 @@ public class ShowWords : MonoBehaviour {
 		//得到词组数量
 		if(GlobalManager.GameLevel == 2 )
 		{
-			// Levels 2, 3 and 4 use their own lists, and any other level uses mWords; proability
+			// Levels 2, 3 and 4 use their own lists, and any other level uses mWords; mWordCount
 			// is the list length and sets the range of random ids.
-			proability = Camera.main.GetComponent<WordsManager>().mXieWords.Length;
+			mWordCount = Camera.main.GetComponent<WordsManager>().mXieWords.Length;
 		}else if(GlobalManager.GameLevel == 3){
-			proability = Camera.main.GetComponent<WordsManager>().mShiWords.Length;
+			mWordCount = Camera.main.GetComponent<WordsManager>().mShiWords.Length;
 		}else if(GlobalManager.GameLevel == 4){
-			proability = Camera.main.GetComponent<WordsManager>().mMiWords.Length;
+			mWordCount = Camera.main.GetComponent<WordsManager>().mMiWords.Length;
 		}else{
-			proability = Camera.main.GetComponent<WordsManager>().mWords.Length;
+			mWordCount = Camera.main.GetComponent<WordsManager>().mWords.Length;
 		}
 		//先得到正确词组，再显示干扰词组
 		if(GlobalManager.GameLevel == 3){
@@ -133,21 +133,21 @@ public class ShowWords : MonoBehaviour {
 			if(GlobalManager.hasNeed == false && isRight == true ){
 				StrValue = Camera.main.GetComponent<WordsManager>().getNeedShiCi(isSure,CurrWordID);
 			}else{
-				CurrWordID = Random.Range(0, proability);
+				CurrWordID = Random.Range(0, mWordCount);
 				StrValue = Camera.main.GetComponent<WordsManager>().getNeedShiCi(!isSure,CurrWordID);
 			}
 		}else if( GlobalManager.GameLevel == 2 ){
 			if(GlobalManager.hasNeed == false && isRight == true ){
 				StrValue = Camera.main.GetComponent<WordsManager>().getNeedXieHouYu(isSure,CurrWordID);
 			}else{
-				CurrWordID = Random.Range(0, proability);
+				CurrWordID = Random.Range(0, mWordCount);
 				StrValue = Camera.main.GetComponent<WordsManager>().getNeedXieHouYu(!isSure,CurrWordID);
 			}
 		}else if(GlobalManager.GameLevel == 4){
 			if(GlobalManager.hasNeed == false && isRight == true ){
 				StrValue = Camera.main.GetComponent<WordsManager>().getNeedMiMian(isSure,CurrWordID);
 			}else{
-				CurrWordID = Random.Range(0, proability);
+				CurrWordID = Random.Range(0, mWordCount);
 				StrValue = Camera.main.GetComponent<WordsManager>().getNeedMiMian(!isSure,CurrWordID);
 			}
 		}else if(GlobalManager.hasNeed == false && isRight == true ){
@@ -157,7 +157,7 @@ public class ShowWords : MonoBehaviour {
 			StrValue = Camera.main.GetComponent<WordsManager>().getFalseWords();
 		}
 		else{
-			CurrWordID = Random.Range(0, proability);
+			CurrWordID = Random.Range(0, mWordCount);
 			StrValue = Camera.main.GetComponent<WordsManager>().getNeedWords(!isSure,CurrWordID);
 		}
 
